@@ -494,7 +494,7 @@ namespace Serenade.Windows.Inventory
 					// Each property is compared as the string form of its number. If FormFactor,
 					// MemoryType or TypeDetail is null, ToString() throws and no PhysicalMemory
 					// row is added.
-					if (queryObj["FormFactor"].ToString() == "?")
+					if (queryObj["FormFactor"].ToString() == "7")
 						objRow["FormFactor"] = "SIMM";
 					if (queryObj["FormFactor"].ToString() == "8")
 						objRow["FormFactor"] = "DIMM";
@@ -537,7 +537,7 @@ namespace Serenade.Windows.Inventory
 					if (queryObj["MemoryType"].ToString() == "13")
 						objRow["MemoryType"] = "FEPROM";
 					if (queryObj["MemoryType"].ToString() == "14")
-						objRow["MemoryType"] = "EEPROM";
+						objRow["MemoryType"] = "EPROM";
 					if (queryObj["MemoryType"].ToString() == "15")
 						objRow["MemoryType"] = "CDRAM";
 					if (queryObj["MemoryType"].ToString() == "16")
