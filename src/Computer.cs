@@ -1,5 +1,3 @@
-using System;
-
 namespace Serenade.Windows.Inventory
 {
 	/// <summary>

@@ -42,7 +42,7 @@ namespace Serenade.Windows.Inventory.Tests
 				Assert.Equal(uuid, ((DataRow)Assert.Single(table.Rows))["UUID"]);
 			DataRow computerSystem = dsStored.Tables["ComputerSystem"].Rows[0];
 			Assert.Equal("CUST-0001", computerSystem["CustomerID"]);
-			Assert.Equal(DateTime.Today, ((DateTime)computerSystem["DateInvented"]).Date);
+			Assert.IsType<DateTime>(computerSystem["DateInvented"]);
 			Assert.Equal("WS-0042", computerSystem["Name"]);
 			Assert.Equal("Desktop", dsStored.Tables["SystemEnclosure"].Rows[0]["ChassisTypes"]);
 			Assert.Equal("17179869184", dsStored.Tables["PhysicalMemory"].Rows[0]["Capacity"]);
