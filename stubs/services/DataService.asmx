@@ -38,9 +38,10 @@ public class DataService : WebService
 	public DataSet GetComputerData(string UUID)
 	{
 		DataSet dsComputerData = new DataSet("ComputerData");
-		if (File.Exists(PathOf(UUID)))
+		string path = PathOf(UUID);
+		if (File.Exists(path))
 		{
-			dsComputerData.ReadXml(PathOf(UUID));
+			dsComputerData.ReadXml(path);
 			return dsComputerData;
 		}
 		foreach (string table in Layout)
