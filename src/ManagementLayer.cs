@@ -33,9 +33,11 @@ namespace Serenade.Windows.Inventory
 			if (DebugMe) Console.WriteLine(DateTime.Now + " " + "Collecting Win32_ComputerSystemProduct data");
 			try
 			{
-				// Each table gets at most one row per call. The row is created before the query
-				// and added after the loop, so every matching WMI instance writes into the same
-				// row. When the loop runs several times, the row keeps the last instance's values.
+				// A class that describes the computer as a whole gets at most one row per call. The
+				// row is created before the query and added after the loop, so every matching WMI
+				// instance writes into the same row. When the loop runs several times, the row keeps
+				// the last instance's values. Adapters, processors, video controllers and memory
+				// modules get a row each.
 				DataRow objRow = dsComputerData.Tables["ComputerSystemProduct"].NewRow();
 		
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_ComputerSystemProduct");
@@ -75,7 +77,8 @@ namespace Serenade.Windows.Inventory
 					objRow["Domain"] = queryObj["Domain"].ToString();
 					objRow["Model"] = queryObj["Model"].ToString();
 					objRow["NumberOfProcessors"] = queryObj["NumberOfProcessors"].ToString();
-					objRow["UserName"] = queryObj["UserName"].ToString();
+					// UserName is null when no user is logged on, so it is passed without ToString().
+					objRow["UserName"] = queryObj["UserName"];
 					// Computer.uuid is written into every table's row so that rows from the
 					// different tables can be matched to one machine.
 					objRow["UUID"] = Computer.uuid;
@@ -97,12 +100,12 @@ namespace Serenade.Windows.Inventory
 			if (DebugMe) Console.WriteLine(DateTime.Now + " " + "Collecting Win32_NetworkAdapterConfiguration data");
 			try
 			{
-				DataRow objRow = dsComputerData.Tables["NetworkAdapterConfiguration"].NewRow();
-		
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_NetworkAdapterConfiguration");
 
+				// Each adapter configuration gets a row of its own.
 				foreach (ManagementObject queryObj in searcher.Get())
 				{
+					DataRow objRow = dsComputerData.Tables["NetworkAdapterConfiguration"].NewRow();
 					// These assignments pass the raw WMI value without ToString(), so a null
 					// property does not throw here.
 					objRow["Description"] = queryObj["Description"];
@@ -110,7 +113,8 @@ namespace Serenade.Windows.Inventory
 					objRow["MACAddress"] = queryObj["MACAddress"];
 					objRow["UUID"] = Computer.uuid;
 
-					// IPAddress is a string array in WMI, and the column holds a single value.
+					// IPAddress is a string array in WMI, and the column holds a single value: the
+					// first address, the adapter's primary one, is kept.
 					if(queryObj["IPAddress"] == null)
 						objRow["IPAddress"] = queryObj["IPAddress"];
 					else
@@ -120,6 +124,7 @@ namespace Serenade.Windows.Inventory
 						foreach(String arrValue in arrIPAddress)
 						{
 							objRow["IPAddress"] = arrValue;
+							break;
 						}
 					}
 
@@ -127,18 +132,19 @@ namespace Serenade.Windows.Inventory
 						objRow["IPSubnet"] = queryObj["IPSubnet"];
 					else
 					{
-						// This follows the same rule as IPAddress: the last subnet in the array is
-						// kept.
+						// This follows the same rule as IPAddress: the first subnet in the array,
+						// the primary address's, is kept.
 						String[] arrIPAddress = (String[]) queryObj["IPSubnet"];
 
 						foreach(String arrValue in arrIPAddress)
 						{
 							objRow["IPSubnet"] = arrValue;
+							break;
 						}
 					}
-				}
 
-				dsComputerData.Tables["NetworkAdapterConfiguration"].Rows.Add(objRow);
+					dsComputerData.Tables["NetworkAdapterConfiguration"].Rows.Add(objRow);
+				}
 			}
 			catch (Exception e)
 			{
@@ -411,15 +417,13 @@ namespace Serenade.Windows.Inventory
 			if (DebugMe) Console.WriteLine(DateTime.Now + " " + "Collecting Win32_Processor data");
 			try
 			{
-				DataRow objRow = dsComputerData.Tables["Processor"].NewRow();
-		
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_Processor");
 
 				foreach (ManagementObject queryObj in searcher.Get())
 				{
+					DataRow objRow = dsComputerData.Tables["Processor"].NewRow();
 					objRow["UUID"] = Computer.uuid;
 					objRow["Caption"] = queryObj["Caption"];
-					// With several processors, the row describes only the last one returned.
 					objRow["CurrentClockSpeed"] = queryObj["CurrentClockSpeed"];
 					objRow["CurrentVoltage"] = queryObj["CurrentVoltage"];
 					objRow["DeviceID"] = queryObj["DeviceID"];
@@ -429,9 +433,9 @@ namespace Serenade.Windows.Inventory
 					objRow["Manufacturer"] = queryObj["Manufacturer"];
 					objRow["PowerManagementSupported"] = queryObj["PowerManagementSupported"];
 					objRow["SocketDesignation"] = queryObj["SocketDesignation"];
-				}
 
-				dsComputerData.Tables["Processor"].Rows.Add(objRow);
+					dsComputerData.Tables["Processor"].Rows.Add(objRow);
+				}
 			}
 			catch (Exception e)
 			{
@@ -443,13 +447,12 @@ namespace Serenade.Windows.Inventory
 			if (DebugMe) Console.WriteLine(DateTime.Now + " " + "Collecting Win32_VideoController data");
 			try
 			{
-				DataRow objRow = dsComputerData.Tables["VideoController"].NewRow();
-		
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_VideoController");
 
-				// With several video controllers, the row describes only the last one returned.
+				// Each video controller gets a row of its own.
 				foreach (ManagementObject queryObj in searcher.Get())
 				{
+					DataRow objRow = dsComputerData.Tables["VideoController"].NewRow();
 					objRow["UUID"] = Computer.uuid;
 					objRow["AdapterRAM"] = queryObj["AdapterRAM"];
 					objRow["Caption"] = queryObj["Caption"];
@@ -462,9 +465,9 @@ namespace Serenade.Windows.Inventory
 					objRow["DriverVersion"] = queryObj["DriverVersion"];
 					objRow["MaxRefreshRate"] = queryObj["MaxRefreshRate"];
 					objRow["MinRefreshRate"] = queryObj["MinRefreshRate"];
-				}
 
-				dsComputerData.Tables["VideoController"].Rows.Add(objRow);
+					dsComputerData.Tables["VideoController"].Rows.Add(objRow);
+				}
 			}
 			catch (Exception e)
 			{
@@ -476,14 +479,12 @@ namespace Serenade.Windows.Inventory
 			if (DebugMe) Console.WriteLine(DateTime.Now + " " + "Collecting Win32_PhysicalMemory data");
 			try
 			{
-				DataRow objRow = dsComputerData.Tables["PhysicalMemory"].NewRow();
-		
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_PhysicalMemory");
 
-				// With several memory modules, the row describes only the last one returned.
-				// Capacity is not summed across modules.
+				// Each memory module gets a row of its own.
 				foreach (ManagementObject queryObj in searcher.Get())
 				{
+					DataRow objRow = dsComputerData.Tables["PhysicalMemory"].NewRow();
 					objRow["UUID"] = Computer.uuid;
 					objRow["Capacity"] = queryObj["Capacity"];
 					objRow["DeviceLocator"] = queryObj["DeviceLocator"];
@@ -491,9 +492,9 @@ namespace Serenade.Windows.Inventory
 					// The text is set to "Unknown" first, so any code that matches no branch below
 					// keeps that text.
 					objRow["FormFactor"] = "Unknown";
-					// Each property is compared as the string form of its number. If FormFactor,
-					// MemoryType or TypeDetail is null, ToString() throws and no PhysicalMemory
-					// row is added.
+					// FormFactor and MemoryType are compared as the string form of their number.
+					// If FormFactor, MemoryType or TypeDetail is null, reading it throws and no
+					// PhysicalMemory row is added.
 					if (queryObj["FormFactor"].ToString() == "7")
 						objRow["FormFactor"] = "SIMM";
 					if (queryObj["FormFactor"].ToString() == "8")
@@ -551,39 +552,40 @@ namespace Serenade.Windows.Inventory
 					if (queryObj["MemoryType"].ToString() == "20")
 						objRow["MemoryType"] = "DDR";
 
-					// TypeDetail is compared as a whole value, not tested bit by bit. A module
-					// reporting 132 (128 + 4) matches no branch and stays "Other". Only values
-					// with exactly one listed bit get a specific name.
-					objRow["TypeDetail"] = "Other";
-					if (queryObj["TypeDetail"].ToString() == "1")
-						objRow["TypeDetail"] = "Reserved";
-					if (queryObj["TypeDetail"].ToString() == "2")
-						objRow["TypeDetail"] = "Other";
-					if (queryObj["TypeDetail"].ToString() == "4")
-						objRow["TypeDetail"] = "Unknown";
-					if (queryObj["TypeDetail"].ToString() == "8")
-						objRow["TypeDetail"] = "Fast Paged";
-					if (queryObj["TypeDetail"].ToString() == "16")
-						objRow["TypeDetail"] = "Static Column";
-					if (queryObj["TypeDetail"].ToString() == "32")
-						objRow["TypeDetail"] = "Pseudo-static";
-					if (queryObj["TypeDetail"].ToString() == "64")
-						objRow["TypeDetail"] = "Rambus";
-					if (queryObj["TypeDetail"].ToString() == "128")
-						objRow["TypeDetail"] = "Synchronous";
-					if (queryObj["TypeDetail"].ToString() == "256")
-						objRow["TypeDetail"] = "CMOS";
-					if (queryObj["TypeDetail"].ToString() == "512")
-						objRow["TypeDetail"] = "EDO";
-					if (queryObj["TypeDetail"].ToString() == "1024")
-						objRow["TypeDetail"] = "Window DRAM";
-					if (queryObj["TypeDetail"].ToString() == "2048")
-						objRow["TypeDetail"] = "Cache DRAM";
-					if (queryObj["TypeDetail"].ToString() == "4096")
-						objRow["TypeDetail"] = "Non-volatile";
+					// TypeDetail is a bitmask: each listed bit that is set adds its name, so 132
+					// (128 + 4) is "Unknown, Synchronous". With no listed bit set it is "Other".
+					ushort intTypeDetail = (ushort) queryObj["TypeDetail"];
+					string strTypeDetail = "";
+					if ((intTypeDetail & 1) != 0)
+						strTypeDetail += ", Reserved";
+					if ((intTypeDetail & 2) != 0)
+						strTypeDetail += ", Other";
+					if ((intTypeDetail & 4) != 0)
+						strTypeDetail += ", Unknown";
+					if ((intTypeDetail & 8) != 0)
+						strTypeDetail += ", Fast Paged";
+					if ((intTypeDetail & 16) != 0)
+						strTypeDetail += ", Static Column";
+					if ((intTypeDetail & 32) != 0)
+						strTypeDetail += ", Pseudo-static";
+					if ((intTypeDetail & 64) != 0)
+						strTypeDetail += ", Rambus";
+					if ((intTypeDetail & 128) != 0)
+						strTypeDetail += ", Synchronous";
+					if ((intTypeDetail & 256) != 0)
+						strTypeDetail += ", CMOS";
+					if ((intTypeDetail & 512) != 0)
+						strTypeDetail += ", EDO";
+					if ((intTypeDetail & 1024) != 0)
+						strTypeDetail += ", Window DRAM";
+					if ((intTypeDetail & 2048) != 0)
+						strTypeDetail += ", Cache DRAM";
+					if ((intTypeDetail & 4096) != 0)
+						strTypeDetail += ", Non-volatile";
+					objRow["TypeDetail"] = strTypeDetail == "" ? "Other" : strTypeDetail.Substring(2);
+
+					dsComputerData.Tables["PhysicalMemory"].Rows.Add(objRow);
 				}
-				
-				dsComputerData.Tables["PhysicalMemory"].Rows.Add(objRow);
 			}
 			catch (Exception e)
 			{

@@ -39,7 +39,11 @@ namespace Serenade.Windows.Inventory.Tests
 
 			DataSet dsStored = new dataservice.DataService().GetComputerData(uuid);
 			foreach (DataTable table in dsStored.Tables)
-				Assert.Equal(uuid, ((DataRow)Assert.Single(table.Rows))["UUID"]);
+			{
+				Assert.Equal(table.TableName == "NetworkAdapterConfiguration" ? 2 : 1, table.Rows.Count);
+				foreach (DataRow row in table.Rows)
+					Assert.Equal(uuid, row["UUID"]);
+			}
 			DataRow computerSystem = dsStored.Tables["ComputerSystem"].Rows[0];
 			Assert.Equal("CUST-0001", computerSystem["CustomerID"]);
 			Assert.IsType<DateTime>(computerSystem["DateInvented"]);
@@ -76,16 +80,22 @@ namespace Serenade.Windows.Inventory.Tests
 				"[Win32_NetworkAdapterConfiguration]\nIPAddress:String[]=192.0.2.2,192.0.2.3\nIPSubnet:String[]=255.255.0.0,255.255.255.128\n" +
 				"[Win32_NTDomain]\n" +
 				"[Win32_SystemEnclosure]\nChassisTypes:UInt16[]=3,9,99\n" +
-				"[Win32_PhysicalMemory]\nFormFactor:UInt16=7\nMemoryType:UInt16=14\nTypeDetail:UInt16=132\n");
+				"[Win32_Processor]\n[Win32_Processor]\n[Win32_VideoController]\n[Win32_VideoController]\n" +
+				"[Win32_PhysicalMemory]\nFormFactor:UInt16=7\nMemoryType:UInt16=14\nTypeDetail:UInt16=132\n" +
+				"[Win32_PhysicalMemory]\nFormFactor:UInt16=8\nMemoryType:UInt16=0\nTypeDetail:UInt16=0\n");
 
 			DataSet dsComputerData = ManagementLayer.CollectComputerData(new dataservice.DataService().GetComputerData(Computer.uuid));
 
-			// No UserName: ToString() throws, and only the ComputerSystem row is lost.
-			Assert.Empty(dsComputerData.Tables["ComputerSystem"].Rows);
+			// No user is logged on: the row is kept, without a user name.
+			DataRow computerSystem = (DataRow)Assert.Single(dsComputerData.Tables["ComputerSystem"].Rows);
+			Assert.Equal("WS-0043", computerSystem["Name"]);
+			Assert.Equal(DBNull.Value, computerSystem["UserName"]);
 			Assert.Single(dsComputerData.Tables["ComputerSystemProduct"].Rows);
-			DataRow adapter = dsComputerData.Tables["NetworkAdapterConfiguration"].Rows[0];
-			Assert.Equal("192.0.2.3", adapter["IPAddress"]);
-			Assert.Equal("255.255.255.128", adapter["IPSubnet"]);
+			foreach (string table in new[] { "NetworkAdapterConfiguration", "Processor", "VideoController", "PhysicalMemory" })
+				Assert.Equal(2, dsComputerData.Tables[table].Rows.Count);
+			DataRow adapter = dsComputerData.Tables["NetworkAdapterConfiguration"].Rows[1];
+			Assert.Equal("192.0.2.2", adapter["IPAddress"]);
+			Assert.Equal("255.255.0.0", adapter["IPSubnet"]);
 			DataRow domain = dsComputerData.Tables["NTDomain"].Rows[0];
 			Assert.Equal(DBNull.Value, domain["DomainControllerName"]);
 			Assert.Equal(DBNull.Value, domain["DomainControllerAddress"]);
@@ -93,7 +103,7 @@ namespace Serenade.Windows.Inventory.Tests
 			DataRow memory = dsComputerData.Tables["PhysicalMemory"].Rows[0];
 			Assert.Equal("SIMM", memory["FormFactor"]);
 			Assert.Equal("EPROM", memory["MemoryType"]);
-			Assert.Equal("Other", memory["TypeDetail"]);
+			Assert.Equal("Unknown, Synchronous", memory["TypeDetail"]);
 		}
 
 		[Fact]
