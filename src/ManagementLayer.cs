@@ -134,9 +134,9 @@ namespace Serenade.Windows.Inventory
 					{
 						// This follows the same rule as IPAddress: the first subnet in the array,
 						// the primary address's, is kept.
-						String[] arrIPAddress = (String[]) queryObj["IPSubnet"];
+						String[] arrIPSubnet = (String[]) queryObj["IPSubnet"];
 
-						foreach(String arrValue in arrIPAddress)
+						foreach(String arrValue in arrIPSubnet)
 						{
 							objRow["IPSubnet"] = arrValue;
 							break;
